@@ -114,6 +114,7 @@ namespace UnityEngine
 			loadedLevel = index;
 			Engine.behaviours.Clear ();
 			Engine.timers.Clear ();
+			Engine.started.Clear ();
 			Engine.levels[index] ();
 		}
 	}
@@ -123,7 +124,7 @@ namespace UnityEngine
 		public static Action[] levels;
 		internal static List<MonoBehaviour> behaviours = new ();
 		internal static List<(float due, MonoBehaviour owner, Action action)> timers = new ();
-		static HashSet<MonoBehaviour> started = new ();
+		internal static HashSet<MonoBehaviour> started = new ();
 		static float frames;
 
 		public static void Frame (KeyCode key)
