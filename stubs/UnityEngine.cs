@@ -138,12 +138,12 @@ namespace UnityEngine
 				{
 					Step (behaviour, routine);
 				}
+				Call (behaviour, "Update");
 				foreach (var timer in timers.FindAll (t => t.owner == behaviour && t.due <= Time.time))
 				{
 					timers.Remove (timer);
 					timer.action ();
 				}
-				Call (behaviour, "Update");
 			}
 			foreach (MonoBehaviour behaviour in all)
 			{

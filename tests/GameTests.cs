@@ -50,7 +50,7 @@ public class GameTests
 		Assert.Equal (new[] { "circle 1.00", "2) Fasten Seat Belt" }, GUI.draws);
 		Program.PlaySecond (KeyCode.B);
 		Assert.False (Program.glow.activeSelf);
-		Program.PlaySecond (KeyCode.None);
+		Program.PlaySecond (KeyCode.Space);
 		Assert.Equal (new[] { "3) Park Your Car" }, GUI.draws);
 		Assert.True (Program.glow.activeSelf);
 		Program.PlaySecond (KeyCode.Space);
